@@ -1,0 +1,11 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Holds the DebugWatch data of the object it sits on, pushed while that object is the Target.
+/// </summary>
+public class DebugWatchObject : MonoComponent
+{
+    // Data
+    public Hashtable data = new Hashtable();
+}
