@@ -175,7 +175,7 @@ public class DebugWatch : MonoComponent
     /// <summary>
     /// Clears watched objects on level load.
     /// </summary>
-    void OnLevelLoaded()
+    void OnLevelWasLoaded(int level)
     {
         data.Clear();
     }
