@@ -12,7 +12,7 @@ public static class Program
     enum PlayerState { Grounded = 1, Running = 2, Hurt = 4 }
 
     [DisablePrefabInspector("Spawns enemies.")]
-    public class Spawner : MonoComponent
+    public class Spawner : MonoBehaviour
     {
         [InspectorNote("Timing", "In seconds.")] [InspectorSpace(8)]
         public CustomFloatRange delay = new CustomFloatRange(0.5f, 2);

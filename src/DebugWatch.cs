@@ -5,7 +5,7 @@ using System.Collections;
 /// Collects text values by category for on-screen inspection, either globally on the first instance
 /// or on the current Target object. Every static call uses the shared instance and target.
 /// </summary>
-public class DebugWatch : MonoComponent
+public class DebugWatch : MonoBehaviour
 {
     private static GameObject target;
     private static DebugWatch instance;

@@ -4,7 +4,7 @@ using System.Collections;
 /// <summary>
 /// Holds the DebugWatch data of the object it sits on, pushed while that object is the Target.
 /// </summary>
-public class DebugWatchObject : MonoComponent
+public class DebugWatchObject : MonoBehaviour
 {
     // Data
     public Hashtable data = new Hashtable();
