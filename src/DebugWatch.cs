@@ -135,8 +135,7 @@ public class DebugWatch : MonoBehaviour
         if (target)
         {
             // Get the watcher component (and create if it doesn't exist)
-            DebugWatchObject watchObject;
-            watchObject = target.GetComponent<DebugWatchObject>();
+            DebugWatchObject watchObject = target.GetComponent<DebugWatchObject>();
             if (!watchObject)
                 watchObject = target.AddComponent<DebugWatchObject>();
 
